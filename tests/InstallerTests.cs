@@ -63,6 +63,14 @@ namespace Installer.Tests
             using (var reader = new StreamReader(archive.GetEntry(name).Open())) return reader.ReadToEnd();
         }
 
+        string InputMapper => Path.Combine(game, Pack1, "RailVehicles/Class319/AP/InputMappers/c319_ns.bin");
+
+        static void Touch(string file)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "");
+        }
+
         void Open()
         {
             form?.Dispose();
@@ -172,14 +180,9 @@ namespace Installer.Tests
         [InlineData(true, "EngineWhiteAP")]
         public void InstallAddsTheRepaintToBothPacks(bool apMapper, string variant)
         {
-            string inputMapper = Path.Combine(game, Pack1, "RailVehicles/Class319/AP/InputMappers/c319_ns.bin");
-            if (apMapper)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(inputMapper));
-                File.WriteAllText(inputMapper, "");
-            }
-            File.WriteAllText(Path.Combine(game, Pack1, "Blueprints.pak"), "");
-            File.WriteAllText(Path.Combine(game, Pack2, "Blueprints.pak"), "");
+            if (apMapper) Touch(InputMapper);
+            Touch(Path.Combine(game, Pack1, "Blueprints.pak"));
+            Touch(Path.Combine(game, Pack2, "Blueprints.pak"));
             Open();
             Type(game);
             Press("installBtn");
@@ -228,18 +231,15 @@ namespace Installer.Tests
         [Fact]
         public void UninstallKeepsThePacksOwnFiles()
         {
-            string inputMapper = Path.Combine(game, Pack1, "RailVehicles/Class319/AP/InputMappers/c319_ns.bin");
             string preset = Path.Combine(game, Pack2, "Preload/Class319 Trainset (Blue).bin");
-            Directory.CreateDirectory(Path.GetDirectoryName(inputMapper));
-            Directory.CreateDirectory(Path.GetDirectoryName(preset));
-            File.WriteAllText(inputMapper, "");
-            File.WriteAllText(preset, "");
+            Touch(InputMapper);
+            Touch(preset);
             Open();
             Type(game);
             Press("installBtn");
             Press("uninstBtn");
 
-            Assert.True(File.Exists(inputMapper));
+            Assert.True(File.Exists(InputMapper));
             Assert.Equal(new[] { preset }, Directory.GetFiles(Path.Combine(game, Pack2, "Preload")));
             Assert.False(Directory.Exists(Path.Combine(game, Pack1, Vehicles1, "EngineWhite")));
             Assert.False(Directory.Exists(Path.Combine(game, Pack1, "Preload")));
