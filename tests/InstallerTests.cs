@@ -120,7 +120,8 @@ namespace Installer.Tests
         {
             Open();
             Type(game);
-            void Answer(string button, string pick)
+            // Picks the Personal folder in the dialog, then presses the given button.
+            void Answer(string button)
             {
                 var timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -130,17 +131,17 @@ namespace Installer.Tests
                     timer.Stop();
                     var controls = dialog.Controls.Cast<Control>().ToList();
                     var tree = controls.OfType<TreeView>().Single();
-                    if (pick != null) tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == pick);
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Personal");
                     controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
                 };
                 timer.Start();
                 Press("browseBtn");
             }
 
-            Answer("Cancel", "Personal");
+            Answer("Cancel");
             Assert.Equal(game, Find<TextBox>("DTGPathBox").Text);
 
-            Answer("OK", "Personal");
+            Answer("OK");
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Find<TextBox>("DTGPathBox").Text);
             Assert.Equal("The Train Simulator path has been set", Status);
             Assert.True(Find<Button>("installBtn").Enabled);
