@@ -81,6 +81,7 @@ namespace Installer
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK);
                 return "";
             }
+            finally { railworksKey?.Dispose(); }
         }
 
         #region Checkbox Actions
@@ -304,7 +305,9 @@ namespace Installer
                         else
                         {
                             // Existing files are never overwritten, which is why the target
-                            // folders are cleared before extraction.
+                            // folders are cleared before extraction. Archives need not list their
+                            // folders, so the file's own folder is created first.
+                            Directory.CreateDirectory(Path.GetDirectoryName(completeFileName));
                             if (!File.Exists(completeFileName)) file.ExtractToFile(completeFileName);
                         }
                     }
@@ -407,6 +410,7 @@ namespace Installer
                 {
                     Application.Exit();
                 }
+                return;
             }
             #endregion
 

@@ -202,6 +202,9 @@ namespace Installer.Tests
         public void InstallWithOnePackLeavesTheOtherAlone()
         {
             Directory.Delete(Path.Combine(game, "Assets/RSC"), true);
+            // An archive need not list its folders.
+            using (var archive = ZipFile.Open(Path.Combine(game, Pack2, "BedPanLineAssets.ap"), ZipArchiveMode.Update))
+                foreach (var folder in archive.Entries.Where(e => e.Name == "").ToList()) folder.Delete();
             Open();
             Type(game);
             Press("installBtn");
