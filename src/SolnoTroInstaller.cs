@@ -56,7 +56,7 @@ namespace Installer
         {
             // WOW6432Node is the 32-bit registry view on 64-bit Windows. A missing key returns
             // null and takes the else branch.
-            RegistryKey railworksKey = Registry.LocalMachine.OpenSubKey($@"SOFTWARE\WOW6432Node\railsimulator.com\railworks");
+            RegistryKey railworksKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\railsimulator.com\railworks");
             try
             {
                 if (railworksKey != null)
