@@ -267,9 +267,9 @@ namespace Installer
             if (!System.IO.File.Exists(GeoFile)) return;
             using (FileStream writer = new FileStream(GeoFile, FileMode.Open, FileAccess.ReadWrite))
             {
-                for (int testCount = 0; testCount < offsets.Length; testCount++)
+                for (int index = 0; index < offsets.Length; index++)
                 {
-                    writer.Position = offsets[testCount];
+                    writer.Position = offsets[index];
                     writer.WriteByte(myValue);
                 }
             }
@@ -360,9 +360,9 @@ namespace Installer
         /// </summary>
         public static void RemoveReadOnly(string folderPath)
         {
-            DirectoryInfo directories = new DirectoryInfo(folderPath) { Attributes = FileAttributes.Normal };
+            DirectoryInfo directory = new DirectoryInfo(folderPath) { Attributes = FileAttributes.Normal };
 
-            foreach (var item in directories.GetFileSystemInfos("*", SearchOption.AllDirectories))
+            foreach (var item in directory.GetFileSystemInfos("*", SearchOption.AllDirectories))
             {
                 item.Attributes = FileAttributes.Normal;
             }
